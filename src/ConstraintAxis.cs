@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Names one of the three world axes.
+/// </summary>
+[System.Serializable]
+public enum ConstraintAxis
+{
+	X, Y, Z
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+ [System.Serializable]
+public class hideMIssibleGui : MonoBehaviour {
+	public float firstPos;
+
+	public virtual void missileUpdate() 
+	{
+		// Sets x from seekerTime, checked every 0.1 seconds after a 5 second delay.
+		if(playerPlaneControl.seekerTime <= 0) 
+		{
+			float pos = firstPos;
+			Vector3 posi = transform.position; 
+
+			posi.x = pos;
+			transform.position = posi;
+				
+		}	
+		else
+		{
+			float pos = 22.05f;
+			
+			Vector3 posi = transform.position; 
+			posi.x = pos;
+			transform.position = posi;
+		}
+	}
+	public virtual void Main() { InvokeRepeating("missileUpdate", 5, 0.1f);}
+}
