@@ -6,6 +6,7 @@ public class EnemyPlaneAI : MonoBehaviour {
 	// Lifetime cap: the plane is removed 8 seconds after it spawns, even if it never leaves the
 	// screen.
 	Destroy(this.gameObject , 8);
+	Main();
 	}
 	//bullet prefab
 	public GameObject bullet;

@@ -7,6 +7,7 @@ public class destroyObjectafterxseconds : MonoBehaviour {
 	// Destroy objects after six seconds
    public virtual void Start () {
    Destroy(gameObject , 6);
+   Main();
 	}
 	//shake is of no physical ground it is just a funn graphical stuff
 	public virtual void shake() 	{

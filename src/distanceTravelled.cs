@@ -12,6 +12,7 @@ public class distanceTravelled : MonoBehaviour {
 			playerPlaneObject = GameObject.FindGameObjectWithTag("Player");
 		//get healthScript class referance from that object ;
 		health = playerPlaneObject.GetComponent("healthScript") as healthScript;
+		Main();
 	}
 	
 	// Update function will be referancedd as 

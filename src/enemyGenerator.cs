@@ -6,6 +6,7 @@ public class enemyGenerator : MonoBehaviour {
 	public virtual void Start () {
 	// The spawner is hidden so only the planes it creates are seen.
 	GetComponent<Renderer>().enabled = false;
+	Main();
 	}
 	public virtual void generateNewEnemy() {
 	//instantiate a new enemy

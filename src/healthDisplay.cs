@@ -14,6 +14,7 @@ public class healthDisplay : MonoBehaviour {
 			playerPlaneObject = GameObject.FindGameObjectWithTag("Player");
 		//get healthScript class referance from that object ;
 		health = playerPlaneObject.GetComponent("healthScript") as healthScript;
+		Main();
 	}
 
 	/// <summary>

@@ -2,6 +2,7 @@ using UnityEngine;
  [System.Serializable]
 public class hideMIssibleGui : MonoBehaviour {
 	public float firstPos;
+	public virtual void Start () { Main(); }
 
 	public virtual void missileUpdate() 
 	{

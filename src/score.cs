@@ -7,6 +7,7 @@ public class score : MonoBehaviour {
 	public virtual void Start ()
 	{
  		b = 0;
+ 		Main();
 	}
 	 
 	public virtual void update() 
@@ -15,7 +16,7 @@ public class score : MonoBehaviour {
 	}
 	
     /// <summary>
-    /// Refreshes the text ten times a second, but only if Main is invoked by something.
+    /// Refreshes the text ten times a second; Start calls it.
     /// </summary>
     public void Main() { InvokeRepeating("update", 0, 0.1f); }
 }
