@@ -63,7 +63,7 @@ public class EnemyPlaneAI : MonoBehaviour {
 		/// Each pass spawns one bullet at each gun and aims both at the player.
 		/// </summary>
 		public virtual void shoot() {
-			for(int i =0;i<= numberOfBullectRounds ; i++)
+			for(int i =0;i< numberOfBullectRounds ; i++)
 			{
 		
 			GameObject GL =(GameObject)Instantiate(bullet);

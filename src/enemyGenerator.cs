@@ -20,6 +20,6 @@ public class enemyGenerator : MonoBehaviour {
 	//change position and instantiate new enemy every 
 	public virtual void Main() {
 	// The first spawn comes after 7 seconds. The interval is drawn once here, not for each spawn.
-	InvokeRepeating("generateNewEnemy", 7, UnityEngine.Random.Range(3,4));
+	InvokeRepeating("generateNewEnemy", 7, UnityEngine.Random.Range(3f,4f));
 	}
 }

@@ -59,6 +59,7 @@ public class healthScript : MonoBehaviour {
 	}
 	}
 	public void Kill(){
+	health = 0;
 	//the player recognised the colllision and immidentely destroyed the object aand instantiated a particle system
 			DestroyObject(this.gameObject);
 			if (explosionPrefab != null) 
@@ -71,6 +72,7 @@ public class healthScript : MonoBehaviour {
 				Instantiate(shockwave, transform.position, transform.rotation);
 				
 			}
+		if(gameObject.tag=="enemy")
 		score.b ++;
 		// Gives 20 frames of camera shake.
 		cameraScript.shakeAmount = 20;

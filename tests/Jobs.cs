@@ -159,7 +159,7 @@ public class Jobs
 	}
 
 	[Fact]
-	public void EnemiesArriveEveryThreeSecondsFromSevenOn()
+	public void EnemiesArriveEveryThreeToFourSecondsFromSevenOn()
 	{
 		Game();
 		Play.Run("415");
@@ -168,7 +168,9 @@ public class Jobs
 		Play.Run("10");
 		GameObject enemy = GameObject.FindGameObjectWithTag("enemy");
 		Assert.InRange(enemy.transform.position.x, -0.1f, 0.1f);
-		Play.Run("180");
+		Play.Run("174");
+		Assert.Equal(1, Count("enemy"));
+		Play.Run("66");
 		Assert.Equal(2, Count("enemy"));
 	}
 
@@ -178,14 +180,14 @@ public class Jobs
 		Game();
 		GameObject enemy = Spawn(EnemyPrefab, 1, 1.5f, 0);
 		Play.Run("1");
-		Assert.Equal(4, Count("EnemyBullet"));
+		Assert.Equal(2, Count("EnemyBullet"));
 		Assert.Matches("object enemy\\(Clone\\) .* texture camo[123]\n", Play.Run("59 RightArrow"));
 		Vector3 p = enemy.transform.position, r = enemy.transform.rotation.eulerAngles;
 		Assert.Equal(-2.5f, p.z, 2);
 		Assert.InRange(p.y, 1.462245f, 1.48f);
 		Assert.Equal(8, r.z, 1);
 		Assert.InRange(r.y, 170, 179);
-		Assert.Equal(8, Count("EnemyBullet"));
+		Assert.Equal(4, Count("EnemyBullet"));
 		Play.Run("420");
 		Assert.True(enemy == null);
 		enemy = Spawn(EnemyPrefab, 1, 1.5f, -12.99f);
@@ -237,8 +239,11 @@ public class Jobs
 		Play.Run("1");
 		Assert.Null(Obj("player"));
 		Assert.Equal(0, Count("enemy"));
-		Assert.Equal(1, score.b);
+		Assert.Equal(0, score.b);
 		Assert.Equal(1, Engine.scene.Count(g => g.name == "explosion(Clone)"));
+		// the game is over
+		Assert.Contains("text \"|Health| :: 0 \"", Play.Run("6"));
+		Assert.Equal(0.1f, Time.timeScale);
 	}
 
 	[Fact]
