@@ -3,13 +3,13 @@ using UnityEngine;
 public class cameraScript : MonoBehaviour {
 	[System.NonSerialized]
 	public static int shakeAmount = 0;
-	Vector3 orignalPosition;
+	Vector3 originalPosition;
 	public float speed = 0.01f;
 	public GameObject guiContainer;
 	// Use this for initialization
 	public virtual void Start () {
 	// Rest position the camera returns to when no shake is running.
-	orignalPosition = new Vector3(0 , 1.668984f , -12.3f);
+	originalPosition = new Vector3(0 , 1.668984f , -12.3f);
 	shakeAmount = 0;
 	if(guiContainer == null)
 		guiContainer = GameObject.FindGameObjectWithTag("GUI");
@@ -44,7 +44,7 @@ public class cameraScript : MonoBehaviour {
 		{
 		if(transform.position.z >= -12.3f)
 		{
-		transform.position = orignalPosition;
+		transform.position = originalPosition;
 		guiContainer.transform.position = Vector3.zero;
 		}
 		}

@@ -73,7 +73,7 @@ public class healthScript : MonoBehaviour {
 				
 			}
 		if(gameObject.tag=="enemy")
-		score.b ++;
+		score.destroyed ++;
 		// Gives 20 frames of camera shake.
 		cameraScript.shakeAmount = 20;
 	}

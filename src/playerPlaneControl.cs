@@ -129,9 +129,9 @@ public class playerPlaneControl : MonoBehaviour
 		thisTransform.position = planePosition;
 
 		// rotate the plane on z axis based on input
-		float movementBlank = Mathf.SmoothDampAngle(transform.rotation.z, movement + Random.Range(-0.015f, 0.015f), ref smoothVelocity, 0.2f);
+		float tilt = Mathf.SmoothDampAngle(transform.rotation.z, movement + Random.Range(-0.015f, 0.015f), ref smoothVelocity, 0.2f);
 		Quaternion planeRotation = transform.rotation;
-		planeRotation.z = movementBlank;
+		planeRotation.z = tilt;
 		transform.rotation = planeRotation;
 		
 		// rotate camera based on movement
@@ -203,9 +203,9 @@ public class playerPlaneControl : MonoBehaviour
 			// the timer frozen.
 			if(seekerTime <= 0) // if wait time is over
 			{
-				GameObject bullet = (GameObject) Instantiate(this.seeker);
+				GameObject newSeeker = (GameObject) Instantiate(this.seeker);
 				// Spawned slightly below and ahead of the plane.
-				bullet.transform.position = transform.position + new Vector3(0, -0.02f, 0.1f); // get position of plane;
+				newSeeker.transform.position = transform.position + new Vector3(0, -0.02f, 0.1f); // get position of plane;
 				seekerTime = seekerWaitTime;
 			}
 		}

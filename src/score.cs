@@ -2,17 +2,17 @@ using UnityEngine;
 [System.Serializable]
 public class score : MonoBehaviour {
     [System.NonSerialized]
-    static public int b;
+    static public int destroyed;
 	
 	public virtual void Start ()
 	{
- 		b = 0;
+ 		destroyed = 0;
  		Main();
 	}
 	 
 	public virtual void update() 
 	{
-	    GetComponent<GUIText>().text = ("|Destroyed| :: "+ b);
+	    GetComponent<GUIText>().text = ("|Destroyed| :: "+ destroyed);
 	}
 	
     /// <summary>

@@ -126,7 +126,7 @@ public class Jobs
 		Assert.Same(ahead, missile.GetComponent<seeker>().targetPlane);
 		Play.Run("40");
 		Assert.True(ahead == null && missile == null && near != null);
-		Assert.Equal(1, score.b);
+		Assert.Equal(1, score.destroyed);
 		Assert.Contains(Engine.scene, g => g.name == "smoke(Clone)");
 	}
 
@@ -221,7 +221,7 @@ public class Jobs
 		Assert.Equal(2, Engine.scene.Count(g => g.name == "smoke(Clone)"));
 		Play.Run("1");
 		Assert.True(enemy == null);
-		Assert.Equal(1, score.b);
+		Assert.Equal(1, score.destroyed);
 		Assert.Equal(20, cameraScript.shakeAmount);
 		Assert.Contains(Engine.scene, g => g.name == "explosion(Clone)");
 		Assert.Contains(Engine.scene, g => g.name == "shockwave(Clone)");
@@ -239,7 +239,7 @@ public class Jobs
 		Play.Run("1");
 		Assert.Null(Obj("player"));
 		Assert.Equal(0, Count("enemy"));
-		Assert.Equal(0, score.b);
+		Assert.Equal(0, score.destroyed);
 		Assert.Equal(1, Engine.scene.Count(g => g.name == "explosion(Clone)"));
 		// the game is over
 		Assert.Contains("text \"|Health| :: 0 \"", Play.Run("6"));
