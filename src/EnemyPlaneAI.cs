@@ -30,9 +30,8 @@ public class EnemyPlaneAI : MonoBehaviour {
 			playerTrans = playerPlaneControl.playerTransform;
 			// Eases toward the player's height with a smooth time of about one second, so the
 			// plane doesn't snap.
-			float posFrom = Mathf.SmoothDamp(transform.position.y ,playerTrans.position.y,ref yVelocity, 1);
 			Vector3 pos = transform.position;
-			pos.y = posFrom;
+			pos.y = Mathf.SmoothDamp(transform.position.y ,playerTrans.position.y,ref yVelocity, 1);
 			transform.position = pos;
 			// Roll follows the player's x. For example, x = 1.5 gives a 30 degree roll.
 			float rotate = (playerTrans.position.x) * 20;

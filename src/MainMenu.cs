@@ -11,8 +11,8 @@ public class MainMenu : MonoBehaviour {
 	public virtual void OnGUI () {
 		GUI.skin = s1;
 		GUI.DrawTexture(new Rect (0, 0, Screen.width, Screen.height), menuTex, ScaleMode.StretchToFill, true, 0); 
-		int i = (int) (Screen.width / 3);
-		int j = (int) (Screen.height / 4);
+		int i = Screen.width / 3;
+		int j = Screen.height / 4;
 		// Same layout as the Turkish menu. The buttons are stacked 120 pixels apart from a third
 		// across and a quarter down.
 		if(GUI.Button(new Rect(i, j, 440, 120),"Start Game",styli))

@@ -16,8 +16,8 @@ public GUIStyle style;
 		GUI.DrawTexture(new Rect (0, 0, Screen.width, Screen.height), menuTex, ScaleMode.StretchToFill, true, 0); 
 		// Buttons start a third of the way across and a quarter of the way down. They are stacked
 		// 120 pixels apart at a fixed 440 pixel width.
-		int i = (int) (Screen.width / 3);
-		int j = (int) (Screen.height / 4);
+		int i = Screen.width / 3;
+		int j = Screen.height / 4;
 		if(GUI.Button(new Rect(i, j, 440, 120),"UÇUŞA BAŞLA",style))
 		{
 			// The scene name must match an entry in the build settings.

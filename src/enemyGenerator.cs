@@ -12,9 +12,8 @@ public class enemyGenerator : MonoBehaviour {
 	//instantiate a new enemy
 	GameObject go = (GameObject)Instantiate(enemyprefab , transform.position ,transform.rotation);
 	//slightly change positionn of x axis by arabdom amount
-	float pos = go.transform.position.x + UnityEngine.Random.Range(-0.1f , 0.1f);
 	Vector3 posi = go.transform.position;
-	posi.x = pos;
+	posi.x += UnityEngine.Random.Range(-0.1f , 0.1f);
 	go.transform.position = posi;
 	}
 	//change position and instantiate new enemy every 

@@ -5,7 +5,7 @@ public class enemyPlaneTextureChange : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		//assign a random texture from the array of provided textures
-	GetComponent<Renderer>().material.mainTexture = texture[Mathf.RoundToInt(Random.Range(0 , texture.Length))];
+	GetComponent<Renderer>().material.mainTexture = texture[Random.Range(0 , texture.Length)];
 	// Removes only this component. The chosen texture stays on the material.
 	Destroy(this);
 	}

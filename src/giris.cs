@@ -9,8 +9,8 @@ public class giris : MonoBehaviour {
 	
 	public virtual void OnGUI () {
 		GUI.DrawTexture(new Rect (0, 0, Screen.width, Screen.height), menuTex, ScaleMode.StretchToFill, true, 0); 
-		int i = (int) (Screen.width / 3);
-		int j = (int) (Screen.height / 4);
+		int i = Screen.width / 3;
+		int j = Screen.height / 4;
 		if(GUI.Button(new Rect(i, j, 440, 120),"English",stil))
 		{
 			// Loads the English menu. The scene name must match the build settings.

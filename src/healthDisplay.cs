@@ -37,11 +37,10 @@ public class healthDisplay : MonoBehaviour {
     }
 		public virtual void OnGUI ()
 	{
-	bool a = true;
 	GUI.skin = s1;
-	if(displayRestart == a) {
+	if(displayRestart) {
 	//move item to different place
-			transform.parent.transform.position = new Vector3(44,44,44);	
+			transform.parent.position = new Vector3(44,44,44);	
 		// The two buttons split the screen into top and bottom halves.
 		if(GUI.Button(new Rect(0,0,Screen.width , Screen.height / 2),"Replay Game"))
 		{

@@ -9,19 +9,15 @@ public class hideMIssibleGui : MonoBehaviour {
 		// Sets x from seekerTime, checked every 0.1 seconds after a 5 second delay.
 		if(playerPlaneControl.seekerTime <= 0) 
 		{
-			float pos = firstPos;
 			Vector3 posi = transform.position; 
-
-			posi.x = pos;
+			posi.x = firstPos;
 			transform.position = posi;
 				
 		}	
 		else
 		{
-			float pos = 22.05f;
-			
 			Vector3 posi = transform.position; 
-			posi.x = pos;
+			posi.x = 22.05f;
 			transform.position = posi;
 		}
 	}

@@ -57,10 +57,10 @@ public class playerPlaneControl : MonoBehaviour
 	
 		// set the texture of gui..
 		if(missile == null)
-		missile = GameObject.Find("GuiObjects/missileGUi").GetComponent<GUITexture>() as GUITexture;
+		missile = GameObject.Find("GuiObjects/missileGUi").GetComponent<GUITexture>();
 		
 		if(machine == null)
-		machine = GameObject.Find("GuiObjects/MACHINEgUN").GetComponent<GUITexture>() as GUITexture;
+		machine = GameObject.Find("GuiObjects/MACHINEgUN").GetComponent<GUITexture>();
 
 		// Rect is a struct, so each inset is copied, edited and assigned back; editing pixelInset
 		// in place would not stick.
@@ -71,19 +71,12 @@ public class playerPlaneControl : MonoBehaviour
 		missile.pixelInset = inset;
 		inset = machine.pixelInset;
 		inset.x = -Screen.width/8;
-		machine.pixelInset = inset;
-
-		inset = machine.pixelInset;
 		inset.width = Screen.width/10;
-		machine.pixelInset = inset;
-		inset = machine.pixelInset;
 		inset.height = Screen.width/10;
 		machine.pixelInset = inset;
 
 		inset = missile.pixelInset;
 		inset.height = Screen.width/10;
-		missile.pixelInset = inset;
-		inset = missile.pixelInset;
 		inset.width = Screen.width/10;
 		missile.pixelInset = inset;
 	}
@@ -123,8 +116,6 @@ public class playerPlaneControl : MonoBehaviour
 		// update the position of the plane
 		Vector3 planePosition = thisTransform.position;
 		planePosition.x = movement;
-		thisTransform.position = planePosition;
-		planePosition = thisTransform.position;
 		planePosition.y = movementUp;
 		thisTransform.position = planePosition;
 

@@ -11,8 +11,6 @@ public class scrollGuiContainer : MonoBehaviour
 		
 		Vector3 position = transform.position;
 		position.x = distance * Random.Range(-1, 1);
-		transform.position = position;
-		position = transform.position;
 		position.y = distance;
 		transform.position = position;
 	}
@@ -26,8 +24,6 @@ public class scrollGuiContainer : MonoBehaviour
 			// Time.time/2 reaches 1 after two seconds of play, so late-spawned panels snap to the
 			// origin almost at once.
 			position.x = Mathf.Lerp(transform.position.x, 0, Time.time/2);
-			transform.position = position;
-			position = transform.position;
 			position.y = Mathf.Lerp(transform.position.y, 0, Time.time/2);
 			transform.position = position;
 			

@@ -34,8 +34,7 @@ public class seeker : MonoBehaviour {
 	
 	public virtual GameObject FindClosestEnemy() 
 	{
-    	GameObject[] gos = null;
-    	gos = GameObject.FindGameObjectsWithTag("enemy");
+    	GameObject[] gos = GameObject.FindGameObjectsWithTag("enemy");
     	GameObject closest = null;
     	float distance = Mathf.Infinity;
     	// Distance is measured from a point 1.5 units ahead, favouring enemies in front.
