@@ -17,13 +17,12 @@ public class cameraScript : MonoBehaviour {
 	public virtual void animateCamera() 
 	{
 		// Pushes the camera forward by speed each frame until it passes z = -12.3.
-		if (transform.position.z  <=-12.3f )
+		if (transform.position.z  <= originalPosition.z )
 		{
 
 			
-			float pos = transform.position.z + speed;
 			Vector3 posi = transform.position;
-			posi.z  = pos;
+			posi.z += speed;
 			transform.position = posi;
 		}
 	}
@@ -42,7 +41,7 @@ public class cameraScript : MonoBehaviour {
 		}
 		else
 		{
-		if(transform.position.z >= -12.3f)
+		if(transform.position.z >= originalPosition.z)
 		{
 		transform.position = originalPosition;
 		guiContainer.transform.position = Vector3.zero;
